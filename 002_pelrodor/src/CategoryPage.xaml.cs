@@ -18,7 +18,7 @@ namespace pelrodor
             NavigationPage.SetHasBackButton(this, false);
             this.category = category;
             this.BindingContext = this;
-            var navView = new NavigationView(showTitle: true,showSubtitle : true,showEvent : false);
+            var navView = new NavigationView(isHome: true,isBack : true,isInfo : false);
             navView.BindingContext = category;
             NavigationPage.SetTitleView(this,navView);
             // FromHex needs the category colour strings to be valid hex.
