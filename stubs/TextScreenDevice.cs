@@ -1,12 +1,16 @@
 // Stand-in for the Android phone: it launches the app's launcher activity and shows the page on a text
 // screen. Each view that can be tapped is numbered; typing its number taps it. End of input ends the run.
+// A VideoPlayer on the page shown gets its renderer from the registrar and shows what its VideoView plays.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using Android.App;
+using Android.Widget;
+using FormsVideoLibrary;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
 
 namespace StandIn
@@ -15,6 +19,7 @@ namespace StandIn
     {
         readonly TextWriter screen;
         readonly List<View> tappable = new List<View>();
+        readonly Dictionary<VideoPlayer, IVisualElementRenderer> renderers = new Dictionary<VideoPlayer, IVisualElementRenderer>();
 
         public FormsAppCompatActivity Activity { get; }
         public NavigationPage Navigation => (NavigationPage)Activity.Application.MainPage;
@@ -58,8 +63,19 @@ namespace StandIn
             if (page != Shown)
             {
                 Shown?.SendDisappearing();
+                // The views of a page that has left the stack let go of it.
+                if (Shown != null && !Navigation.Navigation.NavigationStack.Contains(Shown))
+                    foreach (var player in Shown.Descendants().OfType<VideoPlayer>())
+                        if (renderers.Remove(player, out var renderer))
+                            renderer.SetElement(null);
                 Shown = page;
                 page.SendAppearing();
+                foreach (var player in page.Descendants().OfType<VideoPlayer>().Where(p => !renderers.ContainsKey(p)))
+                {
+                    var renderer = Registrar.Registered.GetHandlerForObject<IVisualElementRenderer>(player, Activity);
+                    renderer?.SetElement(player);
+                    renderers[player] = renderer;
+                }
             }
             tappable.Clear();
             screen.WriteLine(new string('-', 60));
@@ -78,7 +94,7 @@ namespace StandIn
             if (element is Grid grid)
                 return grid.Children.Where(c => c.IsVisible).GroupBy(Grid.GetRow).OrderBy(row => row.Key)
                     .Select(row => string.Join(" | ", row.OrderBy(Grid.GetColumn).Select(Inline).Where(s => s != "")));
-            if (element is Label || element is Image || IsTappable(element))
+            if (element is Label || element is Image || element is VideoPlayer || IsTappable(element))
                 return new[] { Inline(element) };
             return Children(element).SelectMany(Lines);
         }
@@ -95,12 +111,20 @@ namespace StandIn
                 var id = ResourceManager.IdFromTitle(file.File);
                 text = file.File + (id == 0 ? " (no drawable)" : $" (drawable {id})");
             }
+            else if (element is VideoPlayer player)
+                text = renderers[player] is ViewRenderer<VideoPlayer, VideoView> renderer ? Playing(renderer.Control) : "video: no renderer";
             else
                 text = string.Join(" ", Children(element).Select(Inline).Where(s => s != ""));
             if (!IsTappable(element))
                 return text;
             tappable.Add((View)element);
             return $"[{tappable.Count}] {text}";
+        }
+
+        static string Playing(VideoView video)
+        {
+            var calls = video.TakeCalls();
+            return $"video {video.Video}: {(video.IsPlaying ? "playing" : "not playing")}" + (calls == "" ? "" : $" (just now: {calls})");
         }
 
         static bool IsTappable(Element element) => element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any();

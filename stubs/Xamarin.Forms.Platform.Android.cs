@@ -1,5 +1,5 @@
 // Stand-in for Xamarin.Forms' Android platform (Xamarin.Forms.Platform.Android): Forms.Init, the activity
-// that loads the app, drawable look-up by image name, and the platform services Xamarin.Forms asks for.
+// that loads the app, renderers, drawable look-up by image name, and the platform services Xamarin.Forms asks for.
 using System;
 using System.IO;
 using System.Linq;
@@ -48,6 +48,47 @@ namespace Xamarin.Forms.Platform.Android
 
         // What Android does to start an activity.
         internal void Create(Bundle savedInstanceState) => OnCreate(savedInstanceState);
+    }
+
+    public interface IVisualElementRenderer : IRegisterable
+    {
+        void SetElement(VisualElement element);
+    }
+
+    public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
+    {
+        public ElementChangedEventArgs(TElement oldElement, TElement newElement)
+        {
+            OldElement = oldElement;
+            NewElement = newElement;
+        }
+
+        public TElement OldElement { get; }
+        public TElement NewElement { get; }
+    }
+
+    // Renders a Xamarin.Forms view with a native control; the screen is given the renderer with SetElement.
+    public class ViewRenderer<TView, TNativeView> : IVisualElementRenderer where TView : View
+    {
+        TView element;
+
+        protected ViewRenderer(Context context) => Context = context;
+
+        protected Context Context { get; }
+        public TNativeView Control { get; private set; }
+
+        public void SetElement(VisualElement element)
+        {
+            var oldElement = this.element;
+            this.element = (TView)element;
+            OnElementChanged(new ElementChangedEventArgs<TView>(oldElement, this.element));
+        }
+
+        protected virtual void OnElementChanged(ElementChangedEventArgs<TView> e)
+        {
+        }
+
+        protected void SetNativeControl(TNativeView control) => Control = control;
     }
 
     public static class ResourceManager

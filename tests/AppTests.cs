@@ -66,6 +66,25 @@ namespace pelrodor.Tests
         }
 
         [Fact]
+        public void OpeningASign_PlaysItsVideoByItself()
+        {
+            var (device, screen) = Start(2, 3);
+
+            Assert.IsType<SignPage>(device.Shown);
+            Assert.Equal($"title bar: [1] back.png (drawable {Drawable.back}) | anya | [2] home.png (drawable {Drawable.home})", screen[0]);
+            Assert.Equal("video android.resource://pelrodordroid/raw/csaladom_anya: playing (just now: set, start)", screen[2]);
+            Assert.Equal($"[3] replay.png (drawable {Drawable.replay})", screen[3]);
+        }
+
+        [Fact]
+        public void Replay_PlaysTheVideoAgainFromItsStart()
+        {
+            var (_, screen) = Start(2, 3, 3, 3);
+
+            Assert.Equal("video android.resource://pelrodordroid/raw/csaladom_anya: playing (just now: seek to 0, start)", screen[2]);
+        }
+
+        [Fact]
         public void TitleBar_BackPopsOnePage_HomePopsToTheHomePage_InfoPushesTheInfoPage()
         {
             var (back, _) = Start(2, 3, 1);
