@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using FormsVideoLibrary;
 using StandIn;
 using Xamarin.Forms;
 using Xunit;
