@@ -131,7 +131,7 @@ namespace StandIn
 
         static IEnumerable<Element> Children(Element element) => element == null ? Enumerable.Empty<Element>() : ((IElementController)element).LogicalChildren;
 
-        static string Hex(Color color) => color.IsDefault ? "default"
-            : $"#{(int)Math.Round(color.R * 255):X2}{(int)Math.Round(color.G * 255):X2}{(int)Math.Round(color.B * 255):X2}";
+        // Xamarin.Forms writes #AARRGGBB; the screen shows #RRGGBB.
+        static string Hex(Color color) => color.IsDefault ? "default" : "#" + color.ToHex().Substring(3);
     }
 }
