@@ -71,7 +71,7 @@ namespace pelrodor.Tests
 
             Assert.IsType<SignPage>(device.Shown);
             Assert.Equal($"title bar: [1] back.png (drawable {Drawable.back}) | anya | [2] home.png (drawable {Drawable.home})", screen[0]);
-            Assert.Equal("video android.resource://pelrodordroid/raw/csaladom_anya: playing (just now: set, start)", screen[2]);
+            Assert.Equal("video android.resource://pelrodor.droid/raw/csaladom_anya: playing (just now: set, start)", screen[2]);
             Assert.Equal($"[3] replay.png (drawable {Drawable.replay})", screen[3]);
         }
 
@@ -80,7 +80,7 @@ namespace pelrodor.Tests
         {
             var (_, screen) = Start(2, 3, 3, 3);
 
-            Assert.Equal("video android.resource://pelrodordroid/raw/csaladom_anya: playing (just now: seek to 0, start)", screen[2]);
+            Assert.Equal("video android.resource://pelrodor.droid/raw/csaladom_anya: playing (just now: seek to 0, start)", screen[2]);
         }
 
         [Fact]
