@@ -53,23 +53,23 @@ namespace pelrodor
 
         private Grid addItem(Sign item)
         {
-            var stackLayout = new Grid();    
+            var grid = new Grid();    
 
             // The tile's rows are a 110-unit icon, a 3-unit gap, a 45-unit title and a 3-unit gap.
             // The two StackLayouts added below fill the gaps.
-            stackLayout.RowDefinitions.Add(new RowDefinition{Height = new GridLength(110)});
-            stackLayout.RowDefinitions.Add(new RowDefinition{Height = new GridLength(3)});
-            stackLayout.RowDefinitions.Add(new RowDefinition{Height = new GridLength(45)});
-            stackLayout.RowDefinitions.Add(new RowDefinition{Height = new GridLength(3)});
-            stackLayout.Padding = new Thickness(3);
-            stackLayout.RowSpacing = 0;
-            stackLayout.ColumnSpacing = 3;
+            grid.RowDefinitions.Add(new RowDefinition{Height = new GridLength(110)});
+            grid.RowDefinitions.Add(new RowDefinition{Height = new GridLength(3)});
+            grid.RowDefinitions.Add(new RowDefinition{Height = new GridLength(45)});
+            grid.RowDefinitions.Add(new RowDefinition{Height = new GridLength(3)});
+            grid.Padding = new Thickness(3);
+            grid.RowSpacing = 0;
+            grid.ColumnSpacing = 3;
 
             var image = new Image{Source = item.SignIconSource,BackgroundColor = Color.FromHex(category.Color)};            
-            stackLayout.Children.Add(image,0,0);
+            grid.Children.Add(image,0,0);
 
-            var layout = new StackLayout{IsClippedToBounds = true};
-            stackLayout.Children.Add(layout,0,1);
+            var iconBorder = new StackLayout{IsClippedToBounds = true};
+            grid.Children.Add(iconBorder,0,1);
 
             var label = new Label
             {
@@ -81,21 +81,21 @@ namespace pelrodor
                 FontFamily = Device.RuntimePlatform == "Android" ? "Dosis.ttf#Regular" : "Dosis"
             };
 
-            stackLayout.Children.Add(label , 0 , 2 );
+            grid.Children.Add(label , 0 , 2 );
 
-            var layout2 = new StackLayout{IsClippedToBounds = true};
-            stackLayout.Children.Add(layout2,0,3);
+            var labelBorder = new StackLayout{IsClippedToBounds = true};
+            grid.Children.Add(labelBorder,0,3);
 
             var tapGesture = new TapGestureRecognizer { CommandParameter = item };
             tapGesture.Tapped += (sender, args) =>
             {
                 // The sign is read back from the tile's first gesture recognizer, so this tap
                 // recognizer must stay at index zero.
-                var tempItem = ((sender as Grid).GestureRecognizers[0] as TapGestureRecognizer).CommandParameter as Sign;
-                Navigation.PushAsync( new SignPage ( tempItem) );
+                var sign = ((sender as Grid).GestureRecognizers[0] as TapGestureRecognizer).CommandParameter as Sign;
+                Navigation.PushAsync( new SignPage ( sign) );
             };
-            stackLayout.GestureRecognizers.Add( tapGesture ) ; 
-            return stackLayout;
+            grid.GestureRecognizers.Add( tapGesture ) ; 
+            return grid;
         }
 
         protected override void OnAppearing()
