@@ -10,8 +10,7 @@ namespace pelrodor
             InitializeComponent();
             // The home page is wrapped in a NavigationPage so later pages can be pushed onto its
             // stack.
-            MainPage cp = new MainPage();
-            MainPage = new NavigationPage(cp);
+            MainPage = new NavigationPage(new MainPage());
         }
 
         protected override void OnStart()

@@ -37,11 +37,11 @@ namespace pelrodor
                 signsGrid.Children.Add(addItem(this.category.Signs[i]), 0, rows);
                 // These checks stop the last row from reading past the list when the count is not
                 // a multiple of three.
-                if (((i + 1) < max))
+                if (i + 1 < max)
                 {
                     signsGrid.Children.Add(addItem(this.category.Signs[i+1]), 1, rows);
                 }
-                if (((i + 2) < max))
+                if (i + 2 < max)
                 {
                     signsGrid.Children.Add(addItem(this.category.Signs[i+2]), 2, rows);
                 }

@@ -7,7 +7,7 @@ namespace pelrodor
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class InfoPage : ContentPage
     {
-        private Models.Impressum impressum = new Impressum();
+        private Impressum impressum = new Impressum();
 
         public InfoPage()
         {

@@ -15,7 +15,7 @@ namespace pelrodor.Repositories
             Stream stream = assembly.GetManifestResourceStream("pelrodor.signs.json");
 
             string text = "";
-            using (var reader = new System.IO.StreamReader(stream))
+            using (var reader = new StreamReader(stream))
             {
                 text = reader.ReadToEnd();
             }
