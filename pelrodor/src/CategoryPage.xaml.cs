@@ -76,9 +76,9 @@ namespace pelrodor
                 Text = item.Title,
                 HorizontalTextAlignment = TextAlignment.Center,
                 VerticalTextAlignment = TextAlignment.Start,
-                TextColor = Color.FromHex("#FFFFFF"),
+                TextColor = Color.White,
                 FontSize = Device.GetNamedSize ( NamedSize.Medium , typeof(Label) ),
-                FontFamily = Device.RuntimePlatform == "Android" ? "Dosis.ttf#Regular" : "Dosis"
+                FontFamily = Device.RuntimePlatform == Device.Android ? "Dosis.ttf#Regular" : "Dosis"
             };
 
             grid.Children.Add(label , 0 , 2 );

@@ -82,8 +82,8 @@ namespace pelrodor
                 Text = item.Title,
                 HorizontalTextAlignment = TextAlignment.Center,
                 VerticalTextAlignment = TextAlignment.Start,
-                TextColor = Color.FromHex("#FFFFFF"),
-                FontFamily = Device.RuntimePlatform == "Android" ? "Dosis.ttf#Regular" : "Dosis",
+                TextColor = Color.White,
+                FontFamily = Device.RuntimePlatform == Device.Android ? "Dosis.ttf#Regular" : "Dosis",
                 FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label))
             };
             grid.Children.Add(label, 0, 2);
